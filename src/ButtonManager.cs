@@ -1,0 +1,23 @@
+using UnityEngine;
+using System.Xml.Serialization;
+using System;
+using Object = UnityEngine.Object;
+
+public class ButtonManager : MonoBehaviour {
+	public ButtonManager () {}
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+
+	public void loadInstruction()
+	{
+		// The scene name must match a scene added to the build settings.
+		Application.LoadLevel("Help");
+	}
+}
