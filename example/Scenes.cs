@@ -104,11 +104,11 @@ public static class Scenes
 		mover.speed = 0.1f;
 		var spawning = cam.AddComponent<Spawning>();
 		spawning.enabled = false;
-		Transform[] Slots(float x, params float[] ys) => ys.Select(y => Make("Slot", x, y, cam).transform).ToArray();
-		spawning.leftDotsPos = Slots(-1.8f, 5, 6.5f, 8);
-		spawning.upLeftDotsPos = Slots(-0.6f, 5, 6.5f, 8);
-		spawning.upRightDotsPos = Slots(0.6f, 5, 6.5f, 8);
-		spawning.rightDotsPos = Slots(1.8f, 5, 6.5f, 8);
+		Transform[] Slots(float x) => new[] { 5, 6.5f, 8 }.Select(y => Make("Slot", x, y, cam).transform).ToArray();
+		spawning.leftDotsPos = Slots(-1.8f);
+		spawning.upLeftDotsPos = Slots(-0.6f);
+		spawning.upRightDotsPos = Slots(0.6f);
+		spawning.rightDotsPos = Slots(1.8f);
 		(spawning.enemies, spawning.perl, spawning.dot) = (enemies, perl, dot);
 		cam.AddComponent<TimeScaleManager>().cam = cam;
 

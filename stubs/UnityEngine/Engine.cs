@@ -15,13 +15,12 @@ namespace UnityEngine
 		public static bool quit;
 		static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
-		static List<MonoBehaviour> Behaviours() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-
-		internal static List<BoxCollider2D> Boxes() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider2D>()).ToList();
+		/// <summary>The components of that type on active objects, as they stand now.</summary>
+		internal static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
 		internal static void AwakeAll()
 		{
-			foreach (var b in Behaviours())
+			foreach (var b in Live<MonoBehaviour>())
 				if (!b.awoken && b.gameObject.activeInHierarchy) { b.awoken = true; b.Send("Awake"); }
 		}
 
@@ -29,9 +28,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			AwakeAll();
-			foreach (var b in Behaviours())
+			foreach (var b in Live<MonoBehaviour>())
 				if (b.enabled && !b.started && b.gameObject.activeInHierarchy) { b.started = true; b.Send("Start"); }
-			foreach (var b in Behaviours())
+			foreach (var b in Live<MonoBehaviour>())
 				if (b.enabled && b.gameObject.activeInHierarchy) b.Send("Update");
 			if (Time.timeScale > 0)
 			{
@@ -44,7 +43,7 @@ namespace UnityEngine
 		/// <summary>Each ordered pair of boxes that begins to overlap tells the first box's object about the second.</summary>
 		static void Physics()
 		{
-			var boxes = Boxes();
+			var boxes = Live<BoxCollider2D>();
 			var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			foreach (var a in boxes)
 				foreach (var b in boxes)
@@ -140,7 +139,7 @@ namespace UnityEngine
 		/// <summary>Of the active boxes that hold the point, the one nearest the camera (smallest z).</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => new RaycastHit2D
 		{
-			collider = Engine.Boxes().Where(b => Engine.Overlap(b.transform.position, b.size, origin, Vector2.zero))
+			collider = Engine.Live<BoxCollider2D>().Where(b => Engine.Overlap(b.transform.position, b.size, origin, Vector2.zero))
 				.OrderBy(b => b.transform.position.z).FirstOrDefault()
 		};
 	}

@@ -122,7 +122,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera main => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		public static Camera main => Engine.Live<Camera>().FirstOrDefault();
 
 		/// <summary>100 screen pixels to one world unit, the screen's centre at the camera.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 position) =>
