@@ -47,7 +47,11 @@ public static class Program
 			case "press" when words.Length == 2:
 				var button = GameObject.Find(words[1])?.GetComponent<Button>();
 				if (button == null) Console.WriteLine("No button " + words[1] + " is shown in this scene.");
-				else button.click();
+				else
+				{
+					button.click();
+					Engine.EndOfFrame();
+				}
 				break;
 			case "show" when words.Length <= 2:
 				Show(words.Length == 2 ? words[1] : "");

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class SocialSharing : MonoBehaviour {
 
@@ -15,25 +16,38 @@ public class SocialSharing : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Captures the screen before sharing so the image shows the current frame. The last argument
-	/// tells the plugin which app to target.
+	/// Captures the screen at the end of the frame before sharing so the image shows that frame.
+	/// The last argument tells the plugin which app to target.
 	/// </summary>
 	public void TwitterSharing ()
 	{
-		TakeSnapshot ();
-		AndroidSocialGate.StartShareIntent ("Share",
-		                                    "Checkout my score in this awesome owesome game #dadoo https://game.example/share", 
-		                                    tex,
-		                                    "twi");
+		StartCoroutine (AtEndOfFrame (() => {
+			TakeSnapshot ();
+			AndroidSocialGate.StartShareIntent ("Share",
+			                                    "Checkout my score in this awesome owesome game #dadoo https://game.example/share", 
+			                                    tex,
+			                                    "twi");
+		}));
 	}
 
 	public void FBSharing ()
 	{
-		TakeSnapshot ();
-		AndroidSocialGate.StartShareIntent ("Share",
-		                                    "Checkout my score in this awesome game #dadoo https://game.example/share", 
-		                                    tex,
-		                                    "facebook.katana");
+		StartCoroutine (AtEndOfFrame (() => {
+			TakeSnapshot ();
+			AndroidSocialGate.StartShareIntent ("Share",
+			                                    "Checkout my score in this awesome game #dadoo https://game.example/share", 
+			                                    tex,
+			                                    "facebook.katana");
+		}));
+	}
+
+	/// <summary>
+	/// The screen can be read only once the frame is drawn, so the share waits for its end.
+	/// </summary>
+	IEnumerator AtEndOfFrame (System.Action share)
+	{
+		yield return new WaitForEndOfFrame ();
+		share ();
 	}
 
 	/// <summary>

@@ -331,6 +331,7 @@ public class JobTests
 		Run("press Twitter", "press Facebook");
 		Assert.Contains("Share: Share | Checkout my score in this awesome owesome game #dadoo https://game.example/share | 480x800 | twi", output.ToString());
 		Assert.Contains("Share: Share | Checkout my score in this awesome game #dadoo https://game.example/share | 480x800 | facebook.katana", output.ToString());
+		Assert.DoesNotContain("ReadPixels", output.ToString());
 	}
 
 	[Fact]

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (namespace UnityEngine), part 1: the player loop and the static
 // services that src/ calls, plus the hooks of the console host (scenes in build order, the live
-// objects, one frame, the quit flag, the input it sets). Nothing is drawn; logs are printed.
+// objects, one frame and its end, the quit flag, the input it sets). Nothing is drawn; logs are printed.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -14,6 +15,8 @@ namespace UnityEngine
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static bool quit;
 		static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+		internal static List<(MonoBehaviour, IEnumerator)> waiting = new List<(MonoBehaviour, IEnumerator)>();
+		internal static bool drawn;
 
 		/// <summary>The components of that type on active objects, as they stand now.</summary>
 		internal static List<T> Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
@@ -24,7 +27,7 @@ namespace UnityEngine
 				if (!b.awoken && b.gameObject.activeInHierarchy) { b.awoken = true; b.Send("Awake"); }
 		}
 
-		/// <summary>Awake, Start, Update; then, while time runs, one fixed step of time and of triggers and collisions.</summary>
+		/// <summary>Awake, Start, Update; then, while time runs, one fixed step of time and of triggers and collisions; then its end.</summary>
 		public static void Frame()
 		{
 			AwakeAll();
@@ -37,7 +40,19 @@ namespace UnityEngine
 				Time.time += Time.timeScale / 60f;
 				Physics();
 			}
+			EndOfFrame();
 			Input.Clear();
+		}
+
+		/// <summary>The frame is drawn: only now can the screen be read, and the coroutines of active objects go on.</summary>
+		public static void EndOfFrame()
+		{
+			var resumed = waiting;
+			waiting = new List<(MonoBehaviour, IEnumerator)>();
+			drawn = true;
+			foreach (var (behaviour, routine) in resumed)
+				if (behaviour.gameObject.activeInHierarchy && routine.MoveNext()) waiting.Add((behaviour, routine));
+			drawn = false;
 		}
 
 		/// <summary>Each ordered pair of boxes that begins to overlap tells the first box's object about the second.</summary>

@@ -2,6 +2,7 @@
 // components, transforms with parents, box colliders, the camera, sound, pictures and the UI's text
 // and image. Nothing is drawn; a sound that plays is printed.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -105,7 +106,15 @@ namespace UnityEngine
 			var method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { argument }, null);
 		}
+
+		/// <summary>Runs the routine to its first yield; it goes on at the end of each frame (the scripts yield only WaitForEndOfFrame).</summary>
+		public void StartCoroutine(IEnumerator routine)
+		{
+			if (routine.MoveNext()) Engine.waiting.Add((this, routine));
+		}
 	}
+
+	public class WaitForEndOfFrame { }
 
 	/// <summary>A child follows its parent's moves; the host sets the parent.</summary>
 	public class Transform : Component
@@ -151,7 +160,7 @@ namespace UnityEngine
 
 	public class Sprite : Object { }
 
-	/// <summary>No renderer: ReadPixels and Apply have nothing to read.</summary>
+	/// <summary>No renderer: ReadPixels reads nothing, and outside the end of a frame it prints the engine's error.</summary>
 	public class Texture2D : Object
 	{
 		public readonly int width, height;
@@ -162,7 +171,11 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public void ReadPixels(Rect source, int destX, int destY) { }
+		public void ReadPixels(Rect source, int destX, int destY)
+		{
+			if (!Engine.drawn) Console.WriteLine("Error: ReadPixels was called outside the drawing frame");
+		}
+
 		public void Apply() { }
 	}
 }
