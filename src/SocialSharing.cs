@@ -52,10 +52,13 @@ public class SocialSharing : MonoBehaviour {
 
 	/// <summary>
 	/// ReadPixels copies from the active render target, and Apply is needed before the texture is
-	/// handed on. Each call creates a new texture.
+	/// handed on. Each call destroys the last texture and creates a new one.
 	/// </summary>
 	void TakeSnapshot ()
 	{
+		if (tex != null) {
+			Destroy (tex);
+		}
 		tex = new Texture2D (Screen.width, Screen.height);
 		tex.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
 		tex.Apply ();
