@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (namespaces UnityEngine and UnityEngine.UI), part 2: objects,
 // components, transforms with parents, box colliders, the camera, sound, pictures and the UI's text
-// and image. Nothing is drawn; a sound that plays is printed.
+// and image. Nothing is drawn; a sound that plays and a screen read outside a frame's end are printed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
