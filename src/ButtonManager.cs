@@ -1,10 +1,6 @@
 using UnityEngine;
-using System.Xml.Serialization;
-using System;
-using Object = UnityEngine.Object;
 
 public class ButtonManager : MonoBehaviour {
-	public ButtonManager () {}
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using Object = UnityEngine.Object;
 
 public class CameraMover : MonoBehaviour {
 	private Transform CamTrans;
@@ -12,8 +10,7 @@ public class CameraMover : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Transform pos = CamTrans.transform;
 		// Speed is world units per frame, so drift rate follows frame rate.
-		CamTrans.transform.position = pos.transform.position + new Vector3 (0, speed, 0);
+		CamTrans.position = CamTrans.position + new Vector3 (0, speed, 0);
 	}
 }
