@@ -10,14 +10,14 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/DESIGN.md, through the start's scenes and commands, each next to the
-/// tests of the rules that the job rests on. Each test starts from its own load of the menu.
+/// What the game does, through the start's scenes and commands, each next to the tests of the
+/// rules that it rests on. Each test starts from its own load of the menu.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		foreach (var o in Engine.objects.ToList()) Object.Destroy(o);
 		Engine.quit = false;
@@ -62,7 +62,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job01_MenuAsksForABottomBanner_AndTheBackKeyQuits()
+	public void MenuAsksForABottomBanner_AndTheBackKeyQuits()
 	{
 		Run("frames 1");
 		Assert.Contains("Ad: banner AUTOMATIC BOTTOM", output.ToString());
@@ -72,7 +72,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_PlayStartsTheGameWithTimeRunning_AfterAGameOver()
+	public void PlayStartsTheGameWithTimeRunning_AfterAGameOver()
 	{
 		StartGame();
 		HitEnemy();
@@ -86,7 +86,7 @@ public class JobTests
 	static string Pages() => string.Concat(Enumerable.Range(1, 4).Select(n => Get<Image>("Instruct" + n).enabled ? "1" : "0"));
 
 	[Fact]
-	public void Job03_HelpPagesThroughFourImages_AndMenuGoesBack()
+	public void HelpPagesThroughFourImages_AndMenuGoesBack()
 	{
 		Run("press Help");
 		Assert.Equal("1000", Pages());
@@ -99,7 +99,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_BackOnTheFirstPageAndNextOnTheLastChangeNothing()
+	public void BackOnTheFirstPageAndNextOnTheLastChangeNothing()
 	{
 		Run("press Help", "press Back");
 		Assert.Equal("1000", Pages());
@@ -112,7 +112,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_SoundAndMusicMuteAndUnmuteTheirSource_AndSwapTheIcon()
+	public void SoundAndMusicMuteAndUnmuteTheirSource_AndSwapTheIcon()
 	{
 		foreach (var (button, source) in new[] { ("Sound", "BGSoundManager"), ("Music", "SoundManagerScene1") })
 		{
@@ -127,7 +127,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_TheCameraScrolls_AndARoadPanelAtTheScrollerMovesUpPastTheOthers()
+	public void TheCameraScrolls_AndARoadPanelAtTheScrollerMovesUpPastTheOthers()
 	{
 		StartGame();
 		Run("frames 29");
@@ -151,7 +151,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_APanelAtTheSpawnerFillsEachLane_AndSpawningIsSwitchedOnAfterTwoSeconds()
+	public void APanelAtTheSpawnerFillsEachLane_AndSpawningIsSwitchedOnAfterTwoSeconds()
 	{
 		StartGame();
 		AssertEachLaneFilledOnce();
@@ -164,7 +164,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_EachLaneGetsExactlyOneEnemyOrPearl_WhicheverIsDrawn()
+	public void EachLaneGetsExactlyOneEnemyOrPearl_WhicheverIsDrawn()
 	{
 		StartGame();
 		for (int round = 0; round < 30; round++)
@@ -181,7 +181,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_AClickOnAHalfMovesThatCharacterToItsOtherLane_AndBack()
+	public void AClickOnAHalfMovesThatCharacterToItsOtherLane_AndBack()
 	{
 		StartGame();
 		Mover.enabled = false;
@@ -195,7 +195,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_APearlEatenAddsOne_ADotEatenPlaysTheSoundAndVanishes()
+	public void APearlEatenAddsOne_ADotEatenPlaysTheSoundAndVanishes()
 	{
 		StartGame();
 		var perl = Put(Spawning.perl, "MalePackman");
@@ -208,7 +208,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_AnEnemyHitEndsTheRun_WithTheScoreAndTheSavedBestScore()
+	public void AnEnemyHitEndsTheRun_WithTheScoreAndTheSavedBestScore()
 	{
 		StartGame();
 		EatPearl();
@@ -224,7 +224,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_ABestScoreThatIsNotBeatenStays()
+	public void ABestScoreThatIsNotBeatenStays()
 	{
 		PlayerPrefs.SetInt("BestScore", 5);
 		StartGame();
@@ -236,7 +236,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_APearlBehindTheCharactersEndsTheRun_AndEnemiesThereVanish()
+	public void APearlBehindTheCharactersEndsTheRun_AndEnemiesThereVanish()
 	{
 		StartGame();
 		Put(Spawning.perl, "EnemyHit", 0.6f);
@@ -250,7 +250,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_DestroyerRemovesEnemiesAndDots_DotDestroyerDotsOnly_PearlsStay()
+	public void DestroyerRemovesEnemiesAndDots_DotDestroyerDotsOnly_PearlsStay()
 	{
 		StartGame();
 		Mover.enabled = false;
@@ -262,7 +262,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_TheScrollSpeedRisesWithTheScore()
+	public void TheScrollSpeedRisesWithTheScore()
 	{
 		StartGame();
 		PackmanManager.incrementScore = 25;
@@ -272,7 +272,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_EachThresholdIsPassedOnlyAboveItsScore()
+	public void EachThresholdIsPassedOnlyAboveItsScore()
 	{
 		StartGame();
 		var steps = new[] { ("25", 0.1f), ("26", 0.15f), ("50", 0.15f), ("51", 0.2f), ("70", 0.2f), ("71", 0.25f),
@@ -286,7 +286,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_PauseStopsTimeAndTheCamera_AndPressedAgainResumes()
+	public void PauseStopsTimeAndTheCamera_AndPressedAgainResumes()
 	{
 		StartGame();
 		Run("press Pause");
@@ -303,7 +303,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_TryAgainRestartsAtZero_HomeGoesToTheMenuWithOneBackgroundSound()
+	public void TryAgainRestartsAtZero_HomeGoesToTheMenuWithOneBackgroundSound()
 	{
 		StartGame();
 		EatPearl();
@@ -324,7 +324,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_TwitterAndFacebookShareTheScoreLineWithAScreenSizedPicture()
+	public void TwitterAndFacebookShareTheScoreLineWithAScreenSizedPicture()
 	{
 		StartGame();
 		HitEnemy();
@@ -335,7 +335,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_EscapeQuitsTheGame()
+	public void EscapeQuitsTheGame()
 	{
 		StartGame();
 		Run("key Escape");
@@ -343,7 +343,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_TheBackgroundSoundObjectSurvivesSceneLoads()
+	public void TheBackgroundSoundObjectSurvivesSceneLoads()
 	{
 		var sound = GameObject.Find("BGSoundManager");
 		Run("press Play");
@@ -351,7 +351,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_ATouchShowsTheNameOfTheColliderUnderIt()
+	public void ATouchShowsTheNameOfTheColliderUnderIt()
 	{
 		StartGame();
 		Run("touch 400 600");
