@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (namespace UnityEngine), part 1: the player loop and the static
+// Stand-in for the Unity engine (namespace UnityEngine): the player loop and the static
 // services that src/ calls, plus the hooks of the console host (scenes in build order, the live
 // objects, one frame and its end, the quit flag, the input it sets). Nothing is drawn; logs are
 // printed.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (namespaces UnityEngine and UnityEngine.UI), part 2: objects,
+// Stand-in for the Unity engine (namespaces UnityEngine and UnityEngine.UI): objects,
 // components, transforms with parents, box colliders, the camera, sound, pictures and the UI's text
 // and image. Nothing is drawn; a sound that plays and a screen read outside a frame's end are printed.
 using System;

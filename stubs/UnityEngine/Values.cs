@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (namespace UnityEngine), part 3: the value types that src/ uses.
+// Stand-in for the Unity engine (namespace UnityEngine): the value types that src/ uses.
 using System;
 
 namespace UnityEngine
